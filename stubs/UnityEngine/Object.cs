@@ -82,6 +82,8 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag) => Engine.objects.FirstOrDefault(o => o.activeInHierarchy && o.tag == tag);
 
+        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.objects.Where(o => o.activeInHierarchy && o.tag == tag).ToArray();
+
         internal GameObject Copy(Transform parent)
         {
             var copy = new GameObject(name) { tag = tag, activeSelf = activeSelf };
