@@ -120,6 +120,7 @@ public class CarChoser : MonoBehaviour {
 
    public void YesPurchaseCoin()
    {
+       RevmobAdManager.Instance().ShowVideo();
        RevmobAdManager.Instance().VideoLoaded();
    }
 

@@ -92,6 +92,16 @@ public class EnemyCarGenerator : MonoBehaviour {
     //Trees Spwaning
    public  void InstantiateTrees()
     {
+        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().eventsTrue == false)
+        {
+            randomNumTree = Random.Range(0, TreePrefabs.Length);
+            TreePosX = Random.Range(30f, 40f);
+            Tree = (GameObject)Instantiate(TreePrefabs[randomNumTree], new Vector3(-TreePosX, TreePrefabs[randomNumTree].transform.position.y, CarZPos + 300),
+                TreePrefabs[randomNumTree].transform.rotation);
 
+            randomNumTree = Random.Range(0, TreePrefabs.Length);
+            Tree2 = (GameObject)Instantiate(TreePrefabs[randomNumTree], new Vector3(TreePosX, TreePrefabs[randomNumTree].transform.position.y, CarZPos + 300),
+                TreePrefabs[randomNumTree].transform.rotation);
+        }
     }
 }

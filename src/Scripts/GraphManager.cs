@@ -29,6 +29,8 @@ public class GraphManager : MonoBehaviour {
         if (CarChoser.carNo == 0)
         {
             CarThings("0 Coins", "Jeep", "8 M/s", "180 Mph", 0 , 180 , 8);
+            buy.SetActive(false);
+            pick.SetActive(true);
         }
         if (CarChoser.carNo == 1)
         {

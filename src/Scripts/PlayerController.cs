@@ -65,10 +65,22 @@ public class PlayerController : MonoBehaviour {
 
       void BreakPressed()
       {
+          if (IsMusicPlaying)
+          {
+              IsMusicPlaying = false;
+              audioSource.PlayOneShot(brake);
+              StartCoroutine(stopMusic());
+          }
       }
 
       void AccelrationPressed()
       {
+          if (IsMusicPlaying)
+          {
+              IsMusicPlaying = false;
+              audioSource.PlayOneShot(acceleration);
+              StartCoroutine(stopMusic());
+          }
       }
 
 

@@ -104,7 +104,7 @@ public class PrefsManager : MonoBehaviour {
 
     public int GetSpeed()
     {
-        return PlayerPrefs.GetInt(KEY_SPEED_HIGHEST, 0);
+        return PlayerPrefs.GetInt(KEY_SPEED_HIGHEST, 180);
     }
 
     public void SetAcc(int val)
@@ -113,7 +113,7 @@ public class PrefsManager : MonoBehaviour {
     }
     public int GetAcc()
     {
-        return PlayerPrefs.GetInt(KEY_ACC_HIGHEST, 0);
+        return PlayerPrefs.GetInt(KEY_ACC_HIGHEST, 8);
     }
 
 

@@ -75,7 +75,7 @@ public class SettingSceneHandler : MonoBehaviour
 	
 	public void SetSensitivity(){
 		SensitivityValue.text = "" + (int)(1f + 6f * SensitivitySlider.value);
-		PrefsManager.Instance().setGameSensitivity((int)(2f + 6f * SensitivitySlider.value));
+		PrefsManager.Instance().setGameSensitivity((int)(1f + 6f * SensitivitySlider.value));
 	}
 
 	void Update () {
