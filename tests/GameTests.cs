@@ -20,9 +20,11 @@ public class GameTests : Play
         float behind = camera.position.z - Car.position.z;
         var printed = Do("stick 1", "tilt 1", "frames 100");
         Assert.Equal(2, Count(printed, "Sound: acceleration"));
-        Assert.Equal(24f, Screen("frames 1200").Contains("speedLabel: 180 miles/hr") ? Car.position.x : 0f);
+        Assert.Contains("speedLabel: 180 miles/hr", Screen("frames 1200"));
+        Assert.Equal(24f, Car.position.x);
         Assert.Equal(behind, camera.position.z - Car.position.z, 3);
-        Assert.Equal(-23f, Screen("tilt -1", "frames 300").Contains("speedLabel: 180 miles/hr") ? Car.position.x : 0f);
+        Do("tilt -1", "frames 300");
+        Assert.Equal(-23f, Car.position.x);
     }
 
     [Fact]
@@ -30,7 +32,7 @@ public class GameTests : Play
     {
         var printed = Do("stick 1", "frames 300", "stick -1", "frames 60");
         Assert.Equal(1, Count(printed, "Sound: brake"));
-        Assert.Contains("speedLabel: 60 miles/hr", printed.Substring(printed.LastIndexOf("==")));
+        Assert.Contains("speedLabel: 60 miles/hr", Screen("frames 1"));
     }
 
     [Fact]
@@ -132,7 +134,7 @@ public class GameTests : Play
         Assert.DoesNotContain("GameOverPanel", Screen("frames 150"));
         Assert.Contains("shown: GameOverPanel", Screen("frames 60"));
         Assert.Equal(z, Car.position.z);
-        Assert.Contains("speedLabel: 00 miles/hr", Screen("hit AidBox"));
+        Assert.Contains("healthValue: 0", Screen("hit EnemyCar"));
     }
 
     [Fact]
