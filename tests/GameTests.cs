@@ -134,7 +134,10 @@ public class GameTests : Play
         Assert.DoesNotContain("GameOverPanel", Screen("frames 150"));
         Assert.Contains("shown: GameOverPanel", Screen("frames 60"));
         Assert.Equal(z, Car.position.z);
-        Assert.Contains("healthValue: 0", Screen("hit EnemyCar"));
+        var after = Do("hit EnemyCar", "hit SideFenceLeft");
+        Assert.Contains("healthValue: 0", after);
+        Assert.DoesNotContain("Ad: fullscreen", after);
+        Assert.Equal(51, Prefs.getTotalCoins());
     }
 
     [Fact]
@@ -180,10 +183,23 @@ public class KeyboardCarTests : Play
         float z = car.position.z;
         Do("frames 60");
         float before = car.position.z - z;
+        Assert.Equal(2.5f, before, 3);
         Input.keysDown.Add("down");
         Do("frames 1");
         z = car.position.z;
         Do("frames 60");
         Assert.True(car.position.z - z < before);
+        Input.keysUp.Add("down");
+        Do("frames 1");
+        for (int press = 0; press < 6; press++)
+        {
+            Input.keysDown.Add("down");
+            Do("frames 1");
+            Input.keysUp.Add("down");
+            Do("frames 1");
+        }
+        z = car.position.z;
+        Do("frames 60");
+        Assert.Equal(before, car.position.z - z, 3);
     }
 }

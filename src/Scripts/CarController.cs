@@ -10,7 +10,7 @@ public class CarController : MonoBehaviour {
     {
         float speed = 2.5f + speedInc;
         float x = Input.GetAxisRaw("Horizontal");
-        Vector3 dir = new Vector3(x,0,speed);
+        Vector3 dir = new Vector3(x,0,1);
             SetClamp();
             transform.Translate(dir * speed * Time.deltaTime);
 
@@ -21,6 +21,7 @@ public class CarController : MonoBehaviour {
         }
         if (Input.GetKeyUp("down"))
         {
+            speedInc += 0.5f;
             brake = false;
         }
 

@@ -122,7 +122,8 @@ public class RoadGenerator : MonoBehaviour
 		{
 			startingHealth = 0;
 			startHealth = 0;
-			GameOver ();
+			if(!eventsTrue)
+				GameOver ();
 		}
 
 		if(startingHealth >= 100 || startHealth >= 100){
