@@ -41,7 +41,6 @@ public class CoinGenerator : MonoBehaviour
             while (true)
             {
                 yield return new WaitForSeconds(Random.Range(10, 15));
-                int count = 1;
                 float x = Random.Range(-20, 20);
 
                 Instantiate(healthIncreaser, new Vector3(x, transform.position.y + 1.5f,

@@ -33,7 +33,6 @@ public class GameController : MonoBehaviour {
             Invoke("GameOver", 3f);
         }
         time += Time.deltaTime;
-        var m = (int)(time / 60);
         var dist = (int)((PlayerController.velocity) * time / 60);
         timerLabel.text = "Dist Coverd:" + dist + " Miles";
 

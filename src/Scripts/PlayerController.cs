@@ -57,7 +57,6 @@ public class PlayerController : MonoBehaviour {
       void Start()
     {
         audioSource = GetComponent<AudioSource>();
-        audioSource = GetComponent<AudioSource>();
         audioSource.clip = gameSound;
         audioSource.Play();
         
@@ -96,8 +95,7 @@ public class PlayerController : MonoBehaviour {
           HealthSlider();
           CarProperties carProp = new CarProperties(PrefsManager.Instance().GetAcc() , PrefsManager.Instance().GetSpeed());
 
-          var x = 0f ;
-          x = Input.acceleration.x * PrefsManager.Instance().getGameSensitivity() * (Time.smoothDeltaTime * 22);
+          var x = Input.acceleration.x * PrefsManager.Instance().getGameSensitivity() * (Time.smoothDeltaTime * 22);
 
           if (speed > 0)
           {

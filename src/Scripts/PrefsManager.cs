@@ -121,13 +121,11 @@ public class PrefsManager : MonoBehaviour {
         
     public void SetCarUnlock(int index , int val)
     {
-        var s = index.ToString();
         PlayerPrefs.SetInt(KEY_CAR_UNLOCK + index , val);
     }
 
     public int GetCarUnlock(int index)
     {
-        var s = index.ToString();
         return PlayerPrefs.GetInt(KEY_CAR_UNLOCK + index, 0);
     }
 

@@ -16,7 +16,7 @@ public class SettingSceneHandler : MonoBehaviour
 		setSoundState ();
 
 		SensitivityValue.text = ("" + PrefsManager.Instance().getGameSensitivity());
-		SensitivitySlider.value = (PrefsManager.Instance().getGameSensitivity() - 1) / (float)6.0;
+		SensitivitySlider.value = (PrefsManager.Instance().getGameSensitivity() - 1) / 6f;
 	}
 
 	public void setMusicState()
