@@ -39,7 +39,7 @@ public class CarChoserTests : Play
         Assert.Equal("StartScene", Scene);
         Assert.Equal(1, Prefs.GetCarID());
         Do("click LoadGameScene");
-        Assert.Equal("Car1(Clone)", PlayerController.Playcars.name);
+        Assert.Equal("Car1(Clone)", PlayerController.PlayerCar.name);
     }
 
     [Fact]

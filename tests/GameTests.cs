@@ -6,16 +6,16 @@ public class GameTests : Play
 {
     public GameTests() => Do("click LoadGameScene");
 
-    static Transform Car => PlayerController.Playcars.transform;
+    static Transform Car => PlayerController.PlayerCar.transform;
 
-    static RoadGenerator Road => PlayerController.Playcars.GetComponent<RoadGenerator>();
+    static RoadGenerator Road => PlayerController.PlayerCar.GetComponent<RoadGenerator>();
 
     static PlayerController Player => GameObject.Find("PlayerGenerator").GetComponent<PlayerController>();
 
     [Fact]
     public void StickSpeedsUpToTheTopSpeedTiltSteersAndTheCameraFollows()
     {
-        Assert.Equal("Car0(Clone)", PlayerController.Playcars.name);
+        Assert.Equal("Car0(Clone)", PlayerController.PlayerCar.name);
         var camera = GameObject.FindGameObjectWithTag("MainCamera").transform;
         float behind = camera.position.z - Car.position.z;
         var printed = Do("stick 1", "tilt 1", "frames 100");
@@ -127,7 +127,7 @@ public class GameTests : Play
         var printed = Do(Enumerable.Repeat("hit EnemyCar", 10).ToArray());
         Assert.Contains("healthValue: 0", printed);
         Assert.Contains("Ad: fullscreen", printed);
-        Assert.True(Road.eventsTrue && Player.audioSource.mute);
+        Assert.True(Road.isGameOver && Player.audioSource.mute);
         Assert.Equal(1, Prefs.getHighScore());
         Assert.Equal(51, Prefs.getTotalCoins());
         float z = Car.position.z;

@@ -8,7 +8,7 @@ public class CameraMove : MonoBehaviour {
     private float xDelta;
 
 	void Start () {
-        car = PlayerController.Playcars;
+        car = PlayerController.PlayerCar;
         yDelta = this.gameObject.transform.position.y - car.transform.position.y;
         zDelta = this.gameObject.transform.position.z - car.transform.position.z;
         xDelta = this.gameObject.transform.position.x - car.transform.position.x;

@@ -13,7 +13,7 @@ public class CoinGenerator : MonoBehaviour
 
     IEnumerator SpawnCoins()
     {
-        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().eventsTrue == false)
+        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().isGameOver == false)
         {
             while (true)
             {
@@ -27,7 +27,7 @@ public class CoinGenerator : MonoBehaviour
 
 
                     Instantiate(coin, new Vector3(x, transform.position.y + 1.5f,
-                      transform.position.z + PlayerController.Playcars.transform.position.z + 200), Quaternion.identity);
+                      transform.position.z + PlayerController.PlayerCar.transform.position.z + 200), Quaternion.identity);
                 }
             }
         }
@@ -36,7 +36,7 @@ public class CoinGenerator : MonoBehaviour
 
     IEnumerator SpawnHealth()
     {
-        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().eventsTrue == false)
+        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().isGameOver == false)
         {
             while (true)
             {
@@ -44,7 +44,7 @@ public class CoinGenerator : MonoBehaviour
                 float x = Random.Range(-20, 20);
 
                 Instantiate(healthIncreaser, new Vector3(x, transform.position.y + 1.5f,
-                  transform.position.z + PlayerController.Playcars.transform.position.z + 200), Quaternion.identity);
+                  transform.position.z + PlayerController.PlayerCar.transform.position.z + 200), Quaternion.identity);
             }
         }
 

@@ -28,7 +28,7 @@ public class EnemyCarController : MonoBehaviour {
            speed = 48f;
         }
 
-        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().eventsTrue == true)
+        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().isGameOver == true)
         {
             speed = 0;
         }

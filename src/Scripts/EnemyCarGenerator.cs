@@ -38,13 +38,13 @@ public class EnemyCarGenerator : MonoBehaviour {
 
     void FixedUpdate()
     {
-        CarZPos = PlayerController.Playcars.transform.position.z;
+        CarZPos = PlayerController.PlayerCar.transform.position.z;
     }
     IEnumerator InstantiateCars()
     {
         float respawnrate = 2f;
 
-        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().eventsTrue == false)
+        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().isGameOver == false)
         {   
             
             while (true)
@@ -63,7 +63,7 @@ public class EnemyCarGenerator : MonoBehaviour {
                     carNo = arrayNum;
               
                     EnemyCar = (GameObject)Instantiate(EnemyCarPrefabs[randomNum], new Vector3(CarPosX, EnemyCarPrefabs[randomNum].transform.position.y,
-              PlayerController.Playcars.transform.position.z + 350 + (i * 50)),
+              PlayerController.PlayerCar.transform.position.z + 350 + (i * 50)),
                 EnemyCarPrefabs[randomNum].transform.rotation);
                 }
             } 
@@ -74,7 +74,7 @@ public class EnemyCarGenerator : MonoBehaviour {
 
     public void InstantiateRB()
     {
-        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().eventsTrue == false)
+        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().isGameOver == false)
         {
 
             int randomBarSpawn = Random.Range(0, 6);
@@ -92,7 +92,7 @@ public class EnemyCarGenerator : MonoBehaviour {
     //Trees Spwaning
    public  void InstantiateTrees()
     {
-        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().eventsTrue == false)
+        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().isGameOver == false)
         {
             randomNumTree = Random.Range(0, TreePrefabs.Length);
             TreePosX = Random.Range(30f, 40f);

@@ -7,7 +7,7 @@ public class GameController : MonoBehaviour {
     public Text coins;
     public int Score = 0;
     public Text timerLabel;
-    bool puasebuttonClick;
+    bool pauseButtonClick;
     GameObject panel;
     public GameObject gameOver;
     public GameObject playButton;
@@ -28,7 +28,7 @@ public class GameController : MonoBehaviour {
 
     void UpdateTimerLabel()
     {
-        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().eventsTrue == true)
+        if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().isGameOver == true)
         {
             Invoke("GameOver", 3f);
         }

@@ -6,10 +6,10 @@ public class CarProperties
 {
     public int Acceleration , HighestSpeed;
 
-    public CarProperties(int acc , int spee)
+    public CarProperties(int acc , int speed)
     {
         Acceleration  = acc;
-        HighestSpeed = spee;
+        HighestSpeed = speed;
 
     }
 
@@ -34,7 +34,7 @@ public class PlayerController : MonoBehaviour {
 
     bool DestroyRoad;
 
-    public static GameObject Playcars;
+    public static GameObject PlayerCar;
 
     GameObject camera;
     GameObject backCarCollider;
@@ -49,7 +49,7 @@ public class PlayerController : MonoBehaviour {
         camera = GameObject.FindGameObjectWithTag("MainCamera");
         currentCarNum = PrefsManager.Instance().GetCarID();
         
-        Playcars = (GameObject)Instantiate(playercar[currentCarNum], playercar[currentCarNum].transform.position, playercar[currentCarNum].transform.rotation);
+        PlayerCar = (GameObject)Instantiate(playercar[currentCarNum], playercar[currentCarNum].transform.position, playercar[currentCarNum].transform.rotation);
 
         backCarCollider.transform.parent = camera.transform;
     }
@@ -62,7 +62,7 @@ public class PlayerController : MonoBehaviour {
         
     }
 
-      void BreakPressed()
+      void BrakePressed()
       {
           if (IsMusicPlaying)
           {
@@ -72,7 +72,7 @@ public class PlayerController : MonoBehaviour {
           }
       }
 
-      void AccelrationPressed()
+      void AccelerationPressed()
       {
           if (IsMusicPlaying)
           {
@@ -99,10 +99,10 @@ public class PlayerController : MonoBehaviour {
 
           if (speed > 0)
           {
-              Vector3 carMoveOrg = Playcars.transform.position;
-              Vector3 carMoveDest = new Vector3(Playcars.transform.position.x + x,
-                 Playcars.transform.position.y, Playcars.transform.position.z + (speed + speedIncrement * Time.deltaTime) * Time.deltaTime);
-              Playcars.transform.position = Vector3.Lerp(carMoveOrg, carMoveDest, Time.deltaTime * (speed + 15 * Time.deltaTime));
+              Vector3 carMoveOrg = PlayerCar.transform.position;
+              Vector3 carMoveDest = new Vector3(PlayerCar.transform.position.x + x,
+                 PlayerCar.transform.position.y, PlayerCar.transform.position.z + (speed + speedIncrement * Time.deltaTime) * Time.deltaTime);
+              PlayerCar.transform.position = Vector3.Lerp(carMoveOrg, carMoveDest, Time.deltaTime * (speed + 15 * Time.deltaTime));
           }
           SetClamp();
 
@@ -110,11 +110,11 @@ public class PlayerController : MonoBehaviour {
           {
               print("Cyrabex");
               speed += CnControls.CnInputManager.GetAxis("Vertical") * Time.deltaTime * carProp.Acceleration;
-              AccelrationPressed();
+              AccelerationPressed();
           }
           if (CnControls.CnInputManager.GetAxis("Vertical") < 0)
           {
-              BreakPressed();
+              BrakePressed();
               speed += CnControls.CnInputManager.GetAxis("Vertical") * Time.deltaTime * (carProp.Acceleration * 100);
               
           }
@@ -130,7 +130,7 @@ public class PlayerController : MonoBehaviour {
               speed = carProp.HighestSpeed;
           }
 
-          if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().eventsTrue == true)
+          if (GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().isGameOver == true)
           {
               speed = 0;
           }
@@ -138,29 +138,29 @@ public class PlayerController : MonoBehaviour {
           velocity = (int)speed;
 
           speedLabel.text = (string.Format("{0:00} miles/hr", speed));
-          Playcars.transform.rotation = Quaternion.Euler(0, 0, -x);
+          PlayerCar.transform.rotation = Quaternion.Euler(0, 0, -x);
 
    }
 
     void SetClamp()
     {
-        Vector3 pos = Playcars.transform.position;
-        pos.x = Mathf.Clamp(Playcars.transform.position.x, -23.0f, 24.0f);
-        Playcars.transform.position = pos;    
+        Vector3 pos = PlayerCar.transform.position;
+        pos.x = Mathf.Clamp(PlayerCar.transform.position.x, -23.0f, 24.0f);
+        PlayerCar.transform.position = pos;    
     }
 
     public void QuitScene()
     {
         Time.timeScale = 1;
         Application.LoadLevel("StartScene");
-        GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().eventsTrue = false;
+        GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().isGameOver = false;
     }
 
     public void RestartGame()
     {
         Time.timeScale = 1;
         Application.LoadLevel("GameScene");
-        GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().eventsTrue = false;
+        GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().isGameOver = false;
     }
 
     public void HealthSlider()

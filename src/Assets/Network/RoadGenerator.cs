@@ -14,7 +14,7 @@ public class RoadGenerator : MonoBehaviour
 	private GameObject previousRoadUnit;
 	public GameObject currentRoadUnit;
 
-	public bool eventsTrue;
+	public bool isGameOver;
 
 	// audio
 	public AudioClip carExplode;
@@ -122,7 +122,7 @@ public class RoadGenerator : MonoBehaviour
 		{
 			startingHealth = 0;
 			startHealth = 0;
-			if(!eventsTrue)
+			if(!isGameOver)
 				GameOver ();
 		}
 
@@ -134,7 +134,7 @@ public class RoadGenerator : MonoBehaviour
 
 	void GameOver()
 	{
-		eventsTrue = true;
+		isGameOver = true;
 
 		GameObject.Find("PlayerGenerator").GetComponent<PlayerController>().audioSource.mute = true;
 
