@@ -165,7 +165,7 @@ public class PlayerController : MonoBehaviour {
 
     public void HealthSlider()
     {
-        healthValue.text = GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().startHealth.ToString();
-        slider.value = GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().startHealth;
+        healthValue.text = GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().displayedHealth.ToString();
+        slider.value = GameObject.FindGameObjectWithTag("Car").GetComponent<RoadGenerator>().displayedHealth;
     }
 }

@@ -24,13 +24,13 @@ public class RoadGenerator : MonoBehaviour
 	public AudioSource audioSource ;
 
 	private int AddRoadDelta = 0;
-	private float startingHealth;
-	public int startHealth;
+	private float health;
+	public int displayedHealth;
 
 	void Start () 
 	{
-		startingHealth = 100;
-		startHealth = 100;
+		health = 100;
+		displayedHealth = 100;
 
 		totalCoins = PrefsManager.Instance().getTotalCoins();
 	}
@@ -114,21 +114,21 @@ public class RoadGenerator : MonoBehaviour
 
 	void Health (float damage, int aidbox){
 
-		startingHealth -= damage;
-		startingHealth += aidbox;
-		startHealth = (int)startingHealth;
+		health -= damage;
+		health += aidbox;
+		displayedHealth = (int)health;
 
-		if(startingHealth <= 0 || startHealth <= 0)
+		if(health <= 0 || displayedHealth <= 0)
 		{
-			startingHealth = 0;
-			startHealth = 0;
+			health = 0;
+			displayedHealth = 0;
 			if(!isGameOver)
 				GameOver ();
 		}
 
-		if(startingHealth >= 100 || startHealth >= 100){
-			startingHealth = 100;
-			startHealth = 100;
+		if(health >= 100 || displayedHealth >= 100){
+			health = 100;
+			displayedHealth = 100;
 		}
 	}
 
