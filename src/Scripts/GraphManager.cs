@@ -28,13 +28,13 @@ public class GraphManager : MonoBehaviour {
 
         if (CarChoser.carNo == 0)
         {
-            CarThings("0 Coins", "Jeep", "8 M/s", "180 Mph", 0 , 180 , 8);
+            SetCarDetails("0 Coins", "Jeep", "8 M/s", "180 Mph", 0 , 180 , 8);
             buy.SetActive(false);
             pick.SetActive(true);
         }
         if (CarChoser.carNo == 1)
         {
-            CarThings("40000 Coins", "Stock Car", "20 M/s", "350 Mph",40000 , 350 , 20);
+            SetCarDetails("40000 Coins", "Stock Car", "20 M/s", "350 Mph",40000 , 350 , 20);
 
             if (PrefsManager.Instance().GetCarUnlock(CarChoser.carNo) == 0)
             {
@@ -53,7 +53,7 @@ public class GraphManager : MonoBehaviour {
         }
          if(CarChoser.carNo == 2 )
          {
-             CarThings("30000 Coins", "Super Rider", "17 M/s", "300 Mph",30000 , 300  , 17);
+             SetCarDetails("30000 Coins", "Super Rider", "17 M/s", "300 Mph",30000 , 300  , 17);
 
              if (PrefsManager.Instance().GetCarUnlock(CarChoser.carNo) == 0)
              {
@@ -71,7 +71,7 @@ public class GraphManager : MonoBehaviour {
          }
          if(CarChoser.carNo == 3)
          {
-             CarThings("20000 Coins", "Lincon Car", "15 M/s", "250 Mph",20000 , 250 , 15);
+             SetCarDetails("20000 Coins", "Lincon Car", "15 M/s", "250 Mph",20000 , 250 , 15);
 
              if (PrefsManager.Instance().GetCarUnlock(CarChoser.carNo) == 0)
              {
@@ -90,7 +90,7 @@ public class GraphManager : MonoBehaviour {
 
          if(CarChoser.carNo == 4)
          {
-             CarThings("10000 Coins", "Vintage Racer", "12 M/s", "225 Mph",10000 , 225 , 12);
+             SetCarDetails("10000 Coins", "Vintage Racer", "12 M/s", "225 Mph",10000 , 225 , 12);
 
              if (PrefsManager.Instance().GetCarUnlock(CarChoser.carNo) == 0)
              {
@@ -109,7 +109,7 @@ public class GraphManager : MonoBehaviour {
 
          if(CarChoser.carNo == 5)
          {
-             CarThings("5000 Coins", "OldTimer", "9 M/s", "200 Mph",5000 , 200,9);
+             SetCarDetails("5000 Coins", "OldTimer", "9 M/s", "200 Mph",5000 , 200,9);
 
              if (PrefsManager.Instance().GetCarUnlock(CarChoser.carNo) == 0)
              {
@@ -127,7 +127,7 @@ public class GraphManager : MonoBehaviour {
          }
 	}
 
-    public void CarThings(string coinsValue , string nameofCar , string accelerationCar ,
+    public void SetCarDetails(string coinsValue , string nameofCar , string accelerationCar ,
         string speedofCar , int coinRate , int carSpeedValue , int carAcc)
     {
         coinText.text = coinsValue;
