@@ -28,7 +28,7 @@ public class PlayerController : MonoBehaviour {
     bool IsMusicPlaying = true;
     public static int velocity;
     public Text speedLabel;
-    int IncDecDElta = 4;
+    int IncDecDelta = 4;
 
     public GameObject[] playercar;
 
